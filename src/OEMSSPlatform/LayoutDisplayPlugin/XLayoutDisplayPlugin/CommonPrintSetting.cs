@@ -1,0 +1,377 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing.Printing;
+using System.Management;
+
+using AlvoNo.Framework;
+using ESRI.ArcGIS.Output;
+using ESRI.ArcGIS.Controls;
+using ESRI.ArcGIS.Display;
+using ESRI.ArcGIS.esriSystem;
+using ESRI.ArcGIS.Geometry;
+using ESRI.ArcGIS.Carto;
+
+namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
+{
+    public static class CommonPrintSetting
+    {
+        /// <summary>
+        /// 当前打印机
+        /// </summary>
+        static IPrinter m_Printer;
+        public static IPrinter CurrentPrinter
+        {
+            set { m_Printer = value; }
+            get { return m_Printer; }
+        }
+        /// <summary>
+        /// 当前打印文档
+        /// </summary>
+        static PrintDocument printDocument;
+        public static PrintDocument CurrentPrintDocument
+        {
+            get
+            {
+                m_CurrentPrintPage = 0;
+                if (printDocument == null)
+                {
+                    printDocument = new PrintDocument();
+                    if (printDocument.DefaultPageSettings.PrinterSettings.PrinterName == "")
+                        throw new Exception("没有安装打印机！");
+
+                    if (PageLayoutControl.Printer == null)
+                    {
+                        PageLayoutControl.Printer = new EmfPrinterClass();
+                        IPaper paper1 = PageLayoutControl.Printer.Paper;
+                        paper1.PrinterName = printDocument.PrinterSettings.PrinterName;
+                        paper1.Attach(printDocument.PrinterSettings.GetHdevmode(printDocument.DefaultPageSettings).ToInt32(), printDocument.PrinterSettings.GetHdevnames().ToInt32());
+                        PageLayoutControl.Printer.Paper = paper1;
+                    }
+                    else
+                    {
+                        printDocument.DefaultPageSettings.PrinterSettings.PrinterName = PageLayoutControl.Printer.Paper.PrinterName;
+                    }
+                    IPaper paper = PageLayoutControl.Printer.Paper;
+                    IPage page = PageLayoutControl.Page;
+                    m_oldPageFormID = page.FormID;
+                    page.QuerySize(out m_oldWeight, out m_oldHeight);
+                    m_oldUnits = page.Units;
+                    if (page.FormID != esriPageFormID.esriPageFormSameAsPrinter)
+                    {
+                        double pw = 0.0;
+                        double ph = 0.0;
+                        page.QuerySize(out pw, out ph);
+                        double paW = 0.0;
+                        double paH = 0.0;
+                        paper.QueryPaperSize(out paW, out paH);
+                        UnitConverter UC1 = new UnitConverterClass();
+                        paW = UC1.ConvertUnits(paW, paper.Units, page.Units);//将单位转化为与page一样
+                        paH = UC1.ConvertUnits(paH, paper.Units, page.Units);
+                        if ((Math.Abs(pw - paW) < 0.5 && Math.Abs(ph - paH) < 0.5) || (Math.Abs(pw - paH) < 0.5 && Math.Abs(ph - paW) < 0.5))
+                        {
+                            page.FormID = esriPageFormID.esriPageFormSameAsPrinter;
+                        }
+                        paper.Orientation = page.Orientation;
+                        PageLayoutControl.Printer.Paper = paper;
+                        if (page.Orientation == 2)
+                        {
+                            printDocument.DefaultPageSettings.Landscape = true;
+                        }
+                        if (page.FormID == esriPageFormID.esriPageFormCUSTOM)
+                        {
+                            //自定义页面大小，转化为打印机上的自定义页面大小，同时设置为页面一样大小,
+                            int customerW = Convert.ToInt32(UC1.ConvertUnits(pw, page.Units, esriUnits.esriInches) * 100);
+                            int customerH = Convert.ToInt32(UC1.ConvertUnits(ph, page.Units, esriUnits.esriInches) * 100);
+                            float customerwLen = float.Parse(UC1.ConvertUnits(pw, page.Units, esriUnits.esriMillimeters).ToString());
+                            float customerHLen = float.Parse(UC1.ConvertUnits(ph, page.Units, esriUnits.esriMillimeters).ToString());
+                            PaperSize customerPzei = new PaperSize(string.Format("customer{0}*{1}", customerW, customerH), customerW, customerH);
+                            if (PrinterAPI.FormInPrinter(PageLayoutControl.Printer.Name, customerPzei.PaperName))
+                            {
+                                PrinterAPI.DeleteCustomPaperSize(PageLayoutControl.Printer.Name, customerPzei.PaperName);
+                                PrinterAPI.AddCustomPaperSize(PageLayoutControl.Printer.Name, customerPzei.PaperName, customerwLen, customerHLen);
+                            }
+                            printDocument.DefaultPageSettings.PaperSize = customerPzei;
+                            page.FormID = esriPageFormID.esriPageFormSameAsPrinter;
+                            //设置当前页面与文档的纸张大小一样
+                            paper.Attach(printDocument.PrinterSettings.GetHdevmode(printDocument.DefaultPageSettings).ToInt32(), printDocument.PrinterSettings.GetHdevnames().ToInt32());
+
+                            ESRI.ArcGIS.esriSystem.IEnumNamedID myPaperSizes = paper.Forms;
+                            myPaperSizes.Reset();
+                            string bsID;
+                            long iPaperID = myPaperSizes.Next(out bsID);
+                            while (bsID != null)
+                            {
+                                if (iPaperID == customerPzei.RawKind)
+                                {
+                                    paper.FormID = Convert.ToInt16(customerPzei.RawKind);
+                                    break;
+                                }
+                                iPaperID = myPaperSizes.Next(out bsID);
+                            }//end while
+                            PageLayoutControl.Printer.Paper = paper;
+                        }
+                    }
+
+                    //当前页面为自定义时，使打印纸张与当前布局页面大小（当前布局规定的大小）一致。
+                    if (printDocument.DefaultPageSettings.PaperSize.RawKind != paper.FormID && printDocument.DefaultPageSettings.PaperSize.RawKind != 0)
+                    {
+                        double newpageW = 5;
+                        double newpageH = 5;
+                        page.QuerySize(out newpageW, out newpageH);
+                        UnitConverter uc = new UnitConverterClass();
+                        double pw = uc.ConvertUnits(newpageW, page.Units, esriUnits.esriInches);
+                        double ph = uc.ConvertUnits(newpageH, page.Units, esriUnits.esriInches);
+                        bool haveChange = false;
+
+                        //如何上一次打印的是libaray定义好的页面，则本次从自定义打印回来时，便查找是否有已知纸张大小与
+                        //打印布局页面大小是否匹配
+                        if (m_oldPageFormID == esriPageFormID.esriPageFormSameAsPrinter)
+                        {
+                            System.Drawing.Printing.PrinterSettings.PaperSizeCollection pszs = printDocument.PrinterSettings.PaperSizes;
+                            for (int i = 0; i < pszs.Count; i++)
+                            {
+                                PaperSize ps = pszs[i];
+                                double sw = ps.Width / 100.0;
+                                double sh = ps.Height / 100.0;
+                                if ((Math.Abs(pw - sw) < 0.5 && Math.Abs(ph - sh) < 0.5) || (Math.Abs(pw - sh) < 0.5 && Math.Abs(ph - sw) < 0.5))
+                                {
+                                    page.FormID = esriPageFormID.esriPageFormSameAsPrinter;
+                                    printDocument.DefaultPageSettings.PaperSize = ps;
+                                    //先将布局页面的属性复制给printDocument
+                                    paper.Orientation = page.Orientation;
+                                    PageLayoutControl.Printer.Paper = paper;
+                                    if (page.Orientation == 2)
+                                    {
+                                        printDocument.DefaultPageSettings.Landscape = true;
+                                    }
+                                    //将printDocument属性赋值给布局页面的属性,ps中纸张大小之所以正确，是因为上面复制的是printDocument对应的paper属性
+                                    IPaper tempN = PageLayoutControl.Printer.Paper;
+                                    tempN.PrinterName = printDocument.PrinterSettings.PrinterName;
+                                    tempN.Attach(printDocument.PrinterSettings.GetHdevmode(printDocument.DefaultPageSettings).ToInt32(), printDocument.PrinterSettings.GetHdevnames().ToInt32());
+                                    ESRI.ArcGIS.esriSystem.IEnumNamedID tempPaperSizes = tempN.Forms;
+                                    tempPaperSizes.Reset();
+                                    string bsID;
+                                    long iPaperID = tempPaperSizes.Next(out bsID);
+                                    while (bsID != null)
+                                    {
+                                        if (iPaperID == ps.RawKind)
+                                        {
+                                            tempN.FormID = Convert.ToInt16(ps.RawKind);
+                                            break;
+                                        }
+                                        iPaperID = tempPaperSizes.Next(out bsID);
+                                    }//end while
+                                    PageLayoutControl.Printer.Paper = tempN;
+                                    haveChange = true;
+                                    break;
+                                }//end if
+                            }//end for
+                        }
+                        else if (m_oldPageFormID != esriPageFormID.esriPageFormCUSTOM)//如果跟之前设置的有区别，则更改纸张设置
+                        {
+                            IPaper tempN = PageLayoutControl.Printer.Paper;
+                            tempN.QueryPaperSize(out pw, out ph);
+                            UnitConverter UC2 = new UnitConverterClass();
+                            pw = UC2.ConvertUnits(pw, tempN.Units, esriUnits.esriInches);
+                            ph = UC2.ConvertUnits(ph, tempN.Units, esriUnits.esriInches);
+                            System.Drawing.Printing.PrinterSettings.PaperSizeCollection pszs = printDocument.PrinterSettings.PaperSizes;
+                            for (int i = 0; i < pszs.Count; i++)
+                            {
+                                PaperSize ps = pszs[i];
+                                double sw = ps.Width / 100.0;
+                                double sh = ps.Height / 100.0;
+                                if ((Math.Abs(pw - sw) < 0.5 && Math.Abs(ph - sh) < 0.5) || (Math.Abs(pw - sh) < 0.5 && Math.Abs(ph - sw) < 0.5))
+                                {
+                                    printDocument.DefaultPageSettings.PaperSize = ps;
+                                    tempN.Orientation = page.Orientation;
+                                    if (page.Orientation == 2)
+                                    {
+                                        printDocument.DefaultPageSettings.Landscape = true;
+                                    }
+                                    tempN.Attach(printDocument.PrinterSettings.GetHdevmode(printDocument.DefaultPageSettings).ToInt32(), printDocument.PrinterSettings.GetHdevnames().ToInt32());
+                                    ESRI.ArcGIS.esriSystem.IEnumNamedID tempPaperSizes = tempN.Forms;
+                                    tempPaperSizes.Reset();
+                                    string bsID;
+                                    long iPaperID = tempPaperSizes.Next(out bsID);
+                                    while (bsID != null)
+                                    {
+                                        if (iPaperID == ps.RawKind)
+                                        {
+                                            tempN.FormID = Convert.ToInt16(ps.RawKind);
+                                            break;
+                                        }
+                                        iPaperID = tempPaperSizes.Next(out bsID);
+                                    }//end while
+                                    PageLayoutControl.Printer.Paper = tempN;
+                                    break;
+                                }//end if
+                            }//end for
+                        }
+                        else if (m_oldPageFormID == esriPageFormID.esriPageFormCUSTOM && !haveChange)//没有找到只能设置自定义
+                        {
+                            int customerW = Convert.ToInt32(uc.ConvertUnits(newpageW, page.Units, esriUnits.esriInches) * 100);
+                            int customerH = Convert.ToInt32(uc.ConvertUnits(newpageH, page.Units, esriUnits.esriInches) * 100);
+                            PaperSize customerPzei = new PaperSize(string.Format("customer{0}*{1}", customerW, customerH), customerW, customerH);
+                            float customerwLen = float.Parse(uc.ConvertUnits(newpageW, page.Units, esriUnits.esriMillimeters).ToString());
+                            float customerHLen = float.Parse(uc.ConvertUnits(newpageH, page.Units, esriUnits.esriMillimeters).ToString());
+                            //先把上一个自定义的页面给删除掉
+                            if (PrinterAPI.FormInPrinter(PageLayoutControl.Printer.Name, customerPzei.PaperName))
+                            {
+                                PrinterAPI.DeleteCustomPaperSize(PageLayoutControl.Printer.Name, customerPzei.PaperName);
+                                PrinterAPI.AddCustomPaperSize(PageLayoutControl.Printer.Name, customerPzei.PaperName, customerwLen, customerHLen);
+                            }
+                            printDocument.DefaultPageSettings.PaperSize = customerPzei;
+                            //设置当前页面与文档的纸张大小一样
+                            paper.Attach(printDocument.PrinterSettings.GetHdevmode(printDocument.DefaultPageSettings).ToInt32(), printDocument.PrinterSettings.GetHdevnames().ToInt32());
+
+                            ESRI.ArcGIS.esriSystem.IEnumNamedID myPaperSizes = paper.Forms;
+                            myPaperSizes.Reset();
+                            string bsID;
+                            long iPaperID = myPaperSizes.Next(out bsID);
+                            while (bsID != null)
+                            {
+                                if (iPaperID == customerPzei.RawKind)
+                                {
+                                    paper.FormID = Convert.ToInt16(customerPzei.RawKind);
+                                    break;
+                                }
+                                iPaperID = myPaperSizes.Next(out bsID);
+                            }//end while
+                            PageLayoutControl.Printer.Paper = paper;
+                        }//end if
+                    }
+                    //当前页面不是自定义界面，前一个是自定义页面
+                    else if (page.FormID != esriPageFormID.esriPageFormSameAsPrinter)
+                    {
+                        //则将页面属性赋值给纸张
+                        double newpageW = 0;
+                        double newpageH = 0;
+                        page.QuerySize(out newpageW, out newpageH);
+                        IUnitConverter iuc = new UnitConverterClass();
+                        double pw = iuc.ConvertUnits(newpageW, page.Units, esriUnits.esriInches);
+                        double ph = iuc.ConvertUnits(newpageH, page.Units, esriUnits.esriInches);
+                        System.Drawing.Printing.PrinterSettings.PaperSizeCollection pszs = printDocument.PrinterSettings.PaperSizes;
+                        for (int i = 0; i < pszs.Count; i++)
+                        {
+                            PaperSize ps = pszs[i];
+                            double sw = ps.Width / 100.0;
+                            double sh = ps.Height / 100.0;
+                            if ((Math.Abs(pw - sw) < 0.5 && Math.Abs(ph - sh) < 0.5) || (Math.Abs(pw - sh) < 0.5 && Math.Abs(ph - sw) < 0.5))
+                            {
+                                page.FormID = esriPageFormID.esriPageFormSameAsPrinter;
+                                printDocument.DefaultPageSettings.PaperSize = ps;
+                                printDocument.PrinterSettings.DefaultPageSettings.PaperSize = ps;
+                                //先将布局页面的属性复制给printDocument
+                                paper.Orientation = page.Orientation;
+                                PageLayoutControl.Printer.Paper = paper;
+                                if (page.Orientation == 2)
+                                {
+                                    printDocument.DefaultPageSettings.Landscape = true;
+                                }
+                                //将printDocument属性赋值给布局页面的属性,ps中纸张大小之所以正确，是因为上面复制的是printDocument对应的paper属性
+                                IPaper tempN = PageLayoutControl.Printer.Paper;
+                                tempN.PrinterName = printDocument.PrinterSettings.PrinterName;
+                                tempN.Attach(printDocument.PrinterSettings.GetHdevmode(printDocument.DefaultPageSettings).ToInt32(), printDocument.PrinterSettings.GetHdevnames().ToInt32());
+                                ESRI.ArcGIS.esriSystem.IEnumNamedID tempPaperSizes = tempN.Forms;
+                                tempPaperSizes.Reset();
+                                string bsID;
+                                long iPaperID = tempPaperSizes.Next(out bsID);
+                                while (bsID != null)
+                                {
+                                    if (iPaperID == ps.RawKind)
+                                    {
+                                        tempN.FormID = Convert.ToInt16(ps.RawKind);
+                                        break;
+                                    }
+                                    iPaperID = tempPaperSizes.Next(out bsID);
+                                }//end while
+                                PageLayoutControl.Printer.Paper = tempN;
+                                break;
+                            }//end if
+                        }//end for
+                    }
+                    //当前页面与之前页面均为自定义页面，且纸张与文档纸张不一致时
+                    else if (page.FormID == esriPageFormID.esriPageFormSameAsPrinter)
+                    {
+                        paper.Orientation = page.Orientation;
+                        PageLayoutControl.Printer.Paper = paper;
+                        if (page.Orientation == 2)
+                        {
+                            printDocument.DefaultPageSettings.Landscape = true;
+                        }
+                    }
+                    printDocument.PrintPage += new PrintPageEventHandler(document_PrintPage);
+                }
+
+                return printDocument;
+            }
+            set
+            {
+                m_CurrentPrintPage = 0;
+                if (value == null && printDocument != null && printDocument != null)
+                {
+                    printDocument.PrintPage -= new PrintPageEventHandler(document_PrintPage);
+                }
+                printDocument = value;
+                if (value != null)
+                    printDocument.PrintPage += document_PrintPage;
+            }
+        }
+        public static short m_CurrentPrintPage = 0;
+        static void document_PrintPage(object sender, PrintPageEventArgs e)
+        {
+            PageLayoutControl.PageLayout.Page.PageToPrinterMapping = esriPageToPrinterMapping.esriPageMappingTile; ;
+
+            short dpi = (short)e.Graphics.DpiX;
+            IEnvelope deviceRect = new EnvelopeClass();
+            IPage page = PageLayoutControl.PageLayout.Page;
+
+            short tilePageCount = PageLayoutControl.get_PrinterPageCount(0);   //重新计算总页数
+            m_CurrentPrintPage++;
+            IPrinter printer = m_Printer;
+            page.GetDeviceBounds(printer, m_CurrentPrintPage, 0, dpi, deviceRect);
+            double xmin, ymin, xmax, ymax;
+            deviceRect.QueryCoords(out xmin, out ymin, out xmax, out ymax);
+            tagRECT r1;
+            r1.bottom = (int)ymax;
+            r1.left = (int)xmin;
+            r1.top = (int)ymin;
+            r1.right = (int)xmax;
+            IEnvelope deviceBounds = new EnvelopeClass();
+            page.GetPageBounds(printer, m_CurrentPrintPage, 0, deviceBounds);
+            System.IntPtr ptrDC = e.Graphics.GetHdc();
+            PageLayoutControl.ActiveView.Output(ptrDC.ToInt32(), (int)dpi, ref r1, deviceBounds, new CancelTrackerClass());
+            e.Graphics.ReleaseHdc(ptrDC);
+            if (m_CurrentPrintPage < tilePageCount)
+            {
+                e.HasMorePages = true;
+            }
+            else
+            {
+                e.HasMorePages = false;
+            }
+        }
+        public static IPageLayoutControl2 PageLayoutControl;
+
+        #region 打印机属性
+        internal static PrinterProperty GetPrinterProperty(string PrinterDevice)
+        {
+            PrinterStatus nStatus=new PrinterStatus();
+            string deviceId = (PrinterDevice ?? "").Replace("\\", "\\\\").Replace("'", "\\'");
+            string strClassName = "win32_printer.DeviceId='" + deviceId + "'";
+            ManagementObject oMgt = new ManagementObject(strClassName);
+            oMgt.Get();
+            //PrinterStatus.Idle 代表打印机当前状态“闲置”, PrinterStatus.Paused 代表打印机当前状态“已暂停”
+            nStatus = (PrinterStatus)Convert.ToInt32(oMgt.Properties["PrinterStatus"].Value);
+            //端口
+            string portName = oMgt.Properties["PortName"].Value.ToString();
+            string drivierName = oMgt.Properties["DriverName"].Value.ToString();
+            return new PrinterProperty(nStatus.ToString(), portName, drivierName);
+        }
+        #endregion
+        public static esriPageFormID m_oldPageFormID = esriPageFormID.esriPageFormSameAsPrinter;
+        public static double m_oldWeight = 0;
+        public static double m_oldHeight = 0;
+        public static esriUnits m_oldUnits = esriUnits.esriMeters;
+    }
+}

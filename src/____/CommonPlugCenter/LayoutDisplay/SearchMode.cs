@@ -1,0 +1,8 @@
+namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
+{
+    enum SearchMode
+    {
+        OnlyInMainFolder = 0,
+        InAllSubFolder = 1   
+    }
+}
