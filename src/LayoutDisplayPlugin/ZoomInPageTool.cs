@@ -159,7 +159,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                     //坐标点
                     IPoint pPoint = pActiveView.ScreenDisplay.DisplayTransformation.ToMapPoint(X, Y);
                     //确定边框的大小
-                    pEnvelope = new EnvelopeClass();
+                    pEnvelope = pActiveView.Extent;
                     pEnvelope.Expand(0.5, 0.5, true);
                     pEnvelope.CenterAt(pPoint);
                 }

@@ -340,7 +340,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             IEnvelope deviceBounds = new EnvelopeClass();
             page.GetPageBounds(printer, m_CurrentPrintPage, 0, deviceBounds);
             System.IntPtr ptrDC = e.Graphics.GetHdc();
-            PageLayoutControl.ActiveView.Output(ptrDC.ToInt32(), (int)dpi, ref r1, deviceBounds, new CancelTrackerClass());
+            PageLayoutControl.ActiveView.Output((int)ptrDC.ToInt64(), (int)dpi, ref r1, deviceBounds, new CancelTrackerClass());
             e.Graphics.ReleaseHdc(ptrDC);
             if (m_CurrentPrintPage < tilePageCount)
             {

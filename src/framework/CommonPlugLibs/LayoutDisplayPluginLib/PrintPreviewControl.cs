@@ -138,7 +138,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 return;
             }
 
-            if (m_PrintPreviewType == PrintPreviewType.enumPrintPreviewTypeParamer)
+            if (m_PrintPreviewType == PrintPreviewType.enumPrintPreviewTypePageEffect)
             {
                 m_PaperPageLDPoint = new Point(2, this.Height - 2);
                 SurePaperPageVisible();
