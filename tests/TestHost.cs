@@ -65,15 +65,17 @@ static class TestHost
     }
 
     /// <summary>Runs action; each step runs on the next form that opens whose kind it names, while the
-    /// dialogs are modal. Fails when a step did not run.</summary>
+    /// dialogs are modal. Fails when a step did not run, or a dialog opens that no step is left for.</summary>
     public static void Drive(Action action, params KeyValuePair<Func<Form, bool>, Action<Form>>[] steps)
     {
         var handled = new HashSet<Form>();
+        foreach (Form f in Application.OpenForms) handled.Add(f);
         int next = 0;
         Exception failure = null;
         DateTime deadline = DateTime.Now.AddSeconds(30);
-        var timer = new Timer { Interval = 50 };
-        timer.Tick += delegate
+        // Mono doesn't fire a timer again while its tick runs, so a step that opens a nested dialog needs another.
+        var timers = new List<Timer>();
+        EventHandler tick = delegate
         {
             var open = new List<Form>();
             foreach (Form f in Application.OpenForms) open.Add(f);
@@ -82,7 +84,12 @@ static class TestHost
                 foreach (Form f in open) if (f.Modal) f.Close();
                 return;
             }
-            if (next >= steps.Length) return;
+            if (next >= steps.Length)
+            {
+                Form unexpected = open.Find(f => f.Visible && !handled.Contains(f));
+                if (unexpected != null) { failure = new Exception("Unexpected dialog " + unexpected.GetType().Name); unexpected.Close(); }
+                return;
+            }
             Form form = open.FindLast(f => f.Visible && !handled.Contains(f) && steps[next].Key(f));
             if (form == null) return;
             handled.Add(form);
@@ -90,9 +97,14 @@ static class TestHost
             try { step.Value(form); }
             catch (Exception ex) { failure = failure ?? ex; form.Close(); }
         };
-        timer.Start();
+        for (int i = 0; i < 4; i++)
+        {
+            timers.Add(new Timer { Interval = 50 + i });
+            timers[i].Tick += tick;
+            timers[i].Start();
+        }
         try { action(); }
-        finally { timer.Stop(); timer.Dispose(); }
+        finally { timers.ForEach(t => t.Dispose()); }
         if (failure != null) throw new Exception("A dialog step failed", failure);
         Assert.True(next == steps.Length, "dialog steps run: " + next + " of " + steps.Length);
     }
