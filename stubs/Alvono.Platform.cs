@@ -22,8 +22,6 @@ namespace Alvono.GIS.Framework
         protected bool m_enabled = true;
 
         public string Caption { get { return m_caption; } }
-        public string Name { get { return m_name; } }
-        public Bitmap Bitmap { get { return m_bitmap; } }
         public virtual bool Enabled { get { return m_enabled; } }
         public abstract void OnCreate(object hook);
         public abstract void OnClick();
@@ -151,10 +149,7 @@ namespace Alvono.Framework
 
     public interface IGISCommand
     {
-        string Caption { get; }
-        int Visible { get; }
         void OnCreate(object hook);
-        void Click();
     }
 
     public class GISCommand : IGISCommand
