@@ -127,9 +127,9 @@ namespace LayoutDisplayHost
                 printer.Paper.QueryPaperSize(out pw, out ph);
                 paper = string.Format("{0} {1:0.##} x {2:0.##} {3}", printer.Name, pw, ph, printer.Paper.Units);
             }
-            string status = string.Format("{0:0}%  范围 {1:0.##}, {2:0.##} - {3:0.##}, {4:0.##}  页面 {5} {6} {7:0.##} x {8:0.##} {9}  打印机 {10}",
+            string status = string.Format("{11}  {0:0}%  范围 {1:0.##}, {2:0.##} - {3:0.##}, {4:0.##}  页面 {5} {6} {7:0.##} x {8:0.##} {9}  打印机 {10}",
                 layout.ZoomPercent, ext.XMin, ext.YMin, ext.XMax, ext.YMax, page.FormID, page.Units, w, h,
-                page.Orientation == 2 ? "横向" : "纵向", paper);
+                page.Orientation == 2 ? "横向" : "纵向", paper, m_App.StatusInfo);
             if (m_Status.Text != status) m_Status.Text = status;
         }
     }

@@ -259,23 +259,24 @@ namespace ESRI.ArcGIS.Carto
             m_FormID = esriPageFormID.esriPageFormCUSTOM;
         }
 
-        /// <summary>Tile: columns x rows of paper needed to cover the page; otherwise 1.</summary>
-        void Tiles(IPrinter printer, out int columns, out int rows, out double paperWidth, out double paperHeight)
+        /// <summary>Tile: columns x rows of paper needed to cover the page, each tile the paper's size;
+        /// otherwise one tile, the page. Sizes in inches.</summary>
+        void Tiles(IPrinter printer, out int columns, out int rows, out double tileWidth, out double tileHeight, out double width, out double height)
         {
-            double w, h;
-            QueryInches(out w, out h);
-            QueryPaperInches(printer, out paperWidth, out paperHeight);
+            QueryInches(out width, out height);
+            tileWidth = width; tileHeight = height;
             columns = rows = 1;
             if (PageToPrinterMapping != esriPageToPrinterMapping.esriPageMappingTile) return;
-            columns = Math.Max(1, (int)Math.Ceiling(w / paperWidth - 1e-6));
-            rows = Math.Max(1, (int)Math.Ceiling(h / paperHeight - 1e-6));
+            QueryPaperInches(printer, out tileWidth, out tileHeight);
+            columns = Math.Max(1, (int)Math.Ceiling(width / tileWidth - 1e-6));
+            rows = Math.Max(1, (int)Math.Ceiling(height / tileHeight - 1e-6));
         }
 
         public void PrinterPageCount(IPrinter printer, double overlap, out short pageCount)
         {
             int columns, rows;
-            double pw, ph;
-            Tiles(printer, out columns, out rows, out pw, out ph);
+            double tw, th, w, h;
+            Tiles(printer, out columns, out rows, out tw, out th, out w, out h);
             pageCount = (short)(columns * rows);
         }
 
@@ -283,13 +284,11 @@ namespace ESRI.ArcGIS.Carto
         void TileInches(IPrinter printer, short currentPage, out double xMin, out double yMin, out double xMax, out double yMax)
         {
             int columns, rows;
-            double pw, ph, w, h;
-            Tiles(printer, out columns, out rows, out pw, out ph);
-            QueryInches(out w, out h);
-            if (PageToPrinterMapping != esriPageToPrinterMapping.esriPageMappingTile) { pw = w; ph = h; }
+            double tw, th, w, h;
+            Tiles(printer, out columns, out rows, out tw, out th, out w, out h);
             int i = currentPage - 1;
-            xMin = (i % columns) * pw; yMin = (i / columns) * ph;
-            xMax = Math.Min(w, xMin + pw); yMax = Math.Min(h, yMin + ph);
+            xMin = (i % columns) * tw; yMin = (i / columns) * th;
+            xMax = Math.Min(w, xMin + tw); yMax = Math.Min(h, yMin + th);
         }
 
         public void GetPageBounds(IPrinter printer, short currentPage, double overlap, IEnvelope pageBounds)
@@ -504,7 +503,6 @@ namespace ESRI.ArcGIS.Carto
                         throw new FormatException("Unknown line in " + sDocument + ": " + line);
                 }
             }
-            m_Layout.ZoomToWhole();
         }
     }
 }

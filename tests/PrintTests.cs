@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing.Printing;
+using System.Linq;
 using System.Windows.Forms;
 using Alvono.CommonPlugCenter.LayoutDisplayPluginLib;
 using Alvono.GIS.Framework;
@@ -218,13 +219,5 @@ public class PrintTests
         Control.Page.Orientation = 2;
         Assert.NotNull(CommonPrintSetting.CurrentPrintDocument);
         Assert.Equal(esriPageFormID.esriPageFormSameAsPrinter, Control.Page.FormID);
-    }
-}
-
-static class Enumerables
-{
-    public static IEnumerable<object> Cast<T>(this System.Collections.IEnumerable items)
-    {
-        foreach (object item in items) yield return item;
     }
 }
