@@ -158,10 +158,13 @@ public class PrintTests
     public void PageSetupFromThePrintDialogChangesThePageAndTheSketch()
     {
         PreviewControl sketch = null;
+        string to = null; int from = 0;
         Print(On<PrintForm>(form =>
         {
             sketch = Get<PreviewControl>(form, "printPreviewControl1");
             Get<Button>(form, "btnSet").PerformClick();
+            to = Get<ComboBox>(form, "ToPaper").Text;
+            from = Get<ComboBox>(form, "FromPaper").Items.Count;
             form.Close();
         }), On<PrintSetupForm>(form =>
         {
@@ -173,6 +176,10 @@ public class PrintTests
         PageSize a3 = new PageSizeCollection().GetPageSizeByFormID(8);
         Assert.Equal((int)(a3.PointWidth / 4), Field<int>(sketch, "m_PageWidth"));
         Assert.Equal((int)(a3.PointHeight / 4), Field<int>(sketch, "m_PageHeight"));
+        short tiles;
+        Control.Page.PrinterPageCount(Control.Printer, 0, out tiles);
+        Assert.True(tiles > 1);
+        Assert.Equal(new object[] { tiles.ToString(), (int)tiles }, new object[] { to, from });
     }
 
     [Fact]

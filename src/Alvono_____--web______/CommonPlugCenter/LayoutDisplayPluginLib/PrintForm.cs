@@ -75,17 +75,6 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                     this.lblPrinterType.Text = pp.Type;
                     this.lblPrinterWhere.Text = pp.PortName;
                 }
-                m_PageLayoutControl.Page.PrinterPageCount(m_PageLayoutControl.Printer, 0, out m_PapersCount);
-                FromPaper.Items.Clear();
-                ToPaper.Items.Clear();
-                for (short n = 0; n < m_PapersCount; n++)
-                {
-                    FromPaper.Items.Add(n + 1);
-                    ToPaper.Items.Add(n + 1);
-                }
-                FromPaper.Text = "1";
-                ToPaper.Text = m_PapersCount.ToString();
-
                 double pw = 0, ph = 0, pagew = 0, pageh = 0;
                 pw = SetupForm.PrinterPaperSize.PointWidth;
                 ph = SetupForm.PrinterPaperSize.PointHeight;
@@ -229,6 +218,16 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                     }
                 }
                 m_Page.StretchGraphicsWithPage = SetupForm.StretchGraphicsWithPage;
+                m_PageLayoutControl.Page.PrinterPageCount(m_PageLayoutControl.Printer, 0, out m_PapersCount);
+                FromPaper.Items.Clear();
+                ToPaper.Items.Clear();
+                for (short n = 0; n < m_PapersCount; n++)
+                {
+                    FromPaper.Items.Add(n + 1);
+                    ToPaper.Items.Add(n + 1);
+                }
+                FromPaper.Text = "1";
+                ToPaper.Text = m_PapersCount.ToString();
             }
         }
      
