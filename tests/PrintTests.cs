@@ -183,6 +183,37 @@ public class PrintTests
     }
 
     [Fact]
+    public void PageSetupStaysOpenWithoutAPaper()
+    {
+        string message = null;
+        Print(On<PrintForm>(form =>
+        {
+            Get<Button>(form, "btnSet").PerformClick();
+            form.Close();
+        }), On<PrintSetupForm>(form =>
+        {
+            Get<ComboBox>(form, "ComboBoxPaperSize").SelectedIndex = -1;
+            Get<Button>(form, "buttonOk").PerformClick();
+            Assert.True(form.Visible);
+            Get<Button>(form, "btnCancel").PerformClick();
+        }), OnMessage(text => message = text));
+        Assert.Equal("请选择打印纸", message);
+    }
+
+    [Fact]
+    public void PrintDialogDrawsItsSketchWithoutAPrinterPaper()
+    {
+        PrintDocumentThenPage(esriPageFormID.esriPageFormA3);
+        Control.Page.PageToPrinterMapping = esriPageToPrinterMapping.esriPageMappingScale;
+        Control.Printer = null;
+        Print(On<PrintForm>(form =>
+        {
+            Get<PreviewControl>(form, "printPreviewControl1").Refresh();
+            form.Close();
+        }));
+    }
+
+    [Fact]
     public void PreviewPrintsOnePagePerTile()
     {
         PrintDocumentThenPage(esriPageFormID.esriPageFormA3);

@@ -962,10 +962,12 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             if (this.cmbPrinters.SelectedItem == null)
             {
                 MessageShow.Show("请选择打印机", "提示");
+                return;
             }
             if (this.ComboBoxPaperSize.SelectedItem == null)
             {
                MessageShow.Show("请选择打印纸", "提示");
+               return;
             }
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.Close();

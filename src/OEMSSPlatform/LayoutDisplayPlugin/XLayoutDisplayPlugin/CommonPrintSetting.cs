@@ -88,8 +88,8 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                             if (PrinterAPI.FormInPrinter(PageLayoutControl.Printer.Name, customerPzei.PaperName))
                             {
                                 PrinterAPI.DeleteCustomPaperSize(PageLayoutControl.Printer.Name, customerPzei.PaperName);
-                                PrinterAPI.AddCustomPaperSize(PageLayoutControl.Printer.Name, customerPzei.PaperName, customerwLen, customerHLen);
                             }
+                            PrinterAPI.AddCustomPaperSize(PageLayoutControl.Printer.Name, customerPzei.PaperName, customerwLen, customerHLen);
                             printDocument.DefaultPageSettings.PaperSize = customerPzei;
                             page.FormID = esriPageFormID.esriPageFormSameAsPrinter;
                             //设置当前页面与文档的纸张大小一样
@@ -218,8 +218,8 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                             if (PrinterAPI.FormInPrinter(PageLayoutControl.Printer.Name, customerPzei.PaperName))
                             {
                                 PrinterAPI.DeleteCustomPaperSize(PageLayoutControl.Printer.Name, customerPzei.PaperName);
-                                PrinterAPI.AddCustomPaperSize(PageLayoutControl.Printer.Name, customerPzei.PaperName, customerwLen, customerHLen);
                             }
+                            PrinterAPI.AddCustomPaperSize(PageLayoutControl.Printer.Name, customerPzei.PaperName, customerwLen, customerHLen);
                             printDocument.DefaultPageSettings.PaperSize = customerPzei;
                             //设置当前页面与文档的纸张大小一样
                             paper.Attach(printDocument.PrinterSettings.GetHdevmode(printDocument.DefaultPageSettings).ToInt32(), printDocument.PrinterSettings.GetHdevnames().ToInt32());

@@ -207,6 +207,10 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             {
                 int horizontalPaperCount = CaculateHorizontalPaperCount();
                 int verticalPaperCount = CaculateVerticalPaperCount();
+                if (horizontalPaperCount == 0 || verticalPaperCount == 0)
+                {
+                    return;
+                }
 
                 SureAllPrintPaperVisible(horizontalPaperCount, verticalPaperCount);
 
