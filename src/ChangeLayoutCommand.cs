@@ -119,7 +119,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 string mxtFileName = frmTemp.MxtFileName;
                 if (System.IO.File.Exists(mxtFileName))
                 {
-                    ChangeLayoout(mxtFileName);
+                    ChangeLayout(mxtFileName);
                     //清空操作栈
                     IOperationStack opStack = m_hookHelper.OperationStack;
                     for (int i = opStack.Count - 1; i >= 0; i--)
@@ -142,7 +142,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
         }
         #endregion
 
-        private void ChangeLayoout(string fileName)
+        private void ChangeLayout(string fileName)
         {
             IMapDocument pMapDoc = new MapDocumentClass();
             pMapDoc.Open(fileName, null);
@@ -168,12 +168,12 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             IGraphicsContainer gc = m_hookHelper.PageLayout as IGraphicsContainer;
             gc.Reset();
             IElement pEle = gc.Next();
-            IElement mapFramEle = null;
+            IElement mapFrameEle = null;
             while (pEle != null)
             {
                 if (pEle is IMapFrame)
                 {
-                    mapFramEle = pEle;
+                    mapFrameEle = pEle;
                 }
                 else
                 {
@@ -192,7 +192,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             {
                 if (pEle is IMapFrame)
                 {
-                    mapFramEle.Geometry = pEle.Geometry;
+                    mapFrameEle.Geometry = pEle.Geometry;
                 }
                 else
                 {

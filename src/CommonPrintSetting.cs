@@ -54,7 +54,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                     IPaper paper = PageLayoutControl.Printer.Paper;
                     IPage page = PageLayoutControl.Page;
                     m_oldPageFormID = page.FormID;
-                    page.QuerySize(out m_oldWeight, out m_oldHeight);
+                    page.QuerySize(out m_oldWidth, out m_oldHeight);
                     m_oldUnits = page.Units;
                     if (page.FormID != esriPageFormID.esriPageFormSameAsPrinter)
                     {
@@ -80,17 +80,17 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                         if (page.FormID == esriPageFormID.esriPageFormCUSTOM)
                         {
                             //自定义页面大小，转化为打印机上的自定义页面大小，同时设置为页面一样大小,
-                            int customerW = Convert.ToInt32(UC1.ConvertUnits(pw, page.Units, esriUnits.esriInches) * 100);
-                            int customerH = Convert.ToInt32(UC1.ConvertUnits(ph, page.Units, esriUnits.esriInches) * 100);
-                            float customerwLen = float.Parse(UC1.ConvertUnits(pw, page.Units, esriUnits.esriMillimeters).ToString());
-                            float customerHLen = float.Parse(UC1.ConvertUnits(ph, page.Units, esriUnits.esriMillimeters).ToString());
-                            PaperSize customerPzei = new PaperSize(string.Format("customer{0}*{1}", customerW, customerH), customerW, customerH);
-                            if (PrinterAPI.FormInPrinter(PageLayoutControl.Printer.Name, customerPzei.PaperName))
+                            int customWidth = Convert.ToInt32(UC1.ConvertUnits(pw, page.Units, esriUnits.esriInches) * 100);
+                            int customHeight = Convert.ToInt32(UC1.ConvertUnits(ph, page.Units, esriUnits.esriInches) * 100);
+                            float customWidthMillimeters = float.Parse(UC1.ConvertUnits(pw, page.Units, esriUnits.esriMillimeters).ToString());
+                            float customHeightMillimeters = float.Parse(UC1.ConvertUnits(ph, page.Units, esriUnits.esriMillimeters).ToString());
+                            PaperSize customPaperSize = new PaperSize(string.Format("customer{0}*{1}", customWidth, customHeight), customWidth, customHeight);
+                            if (PrinterAPI.FormInPrinter(PageLayoutControl.Printer.Name, customPaperSize.PaperName))
                             {
-                                PrinterAPI.DeleteCustomPaperSize(PageLayoutControl.Printer.Name, customerPzei.PaperName);
+                                PrinterAPI.DeleteCustomPaperSize(PageLayoutControl.Printer.Name, customPaperSize.PaperName);
                             }
-                            PrinterAPI.AddCustomPaperSize(PageLayoutControl.Printer.Name, customerPzei.PaperName, customerwLen, customerHLen);
-                            printDocument.DefaultPageSettings.PaperSize = customerPzei;
+                            PrinterAPI.AddCustomPaperSize(PageLayoutControl.Printer.Name, customPaperSize.PaperName, customWidthMillimeters, customHeightMillimeters);
+                            printDocument.DefaultPageSettings.PaperSize = customPaperSize;
                             page.FormID = esriPageFormID.esriPageFormSameAsPrinter;
                             //设置当前页面与文档的纸张大小一样
                             paper.Attach(printDocument.PrinterSettings.GetHdevmode(printDocument.DefaultPageSettings).ToInt32(), printDocument.PrinterSettings.GetHdevnames().ToInt32());
@@ -101,9 +101,9 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                             long iPaperID = myPaperSizes.Next(out bsID);
                             while (bsID != null)
                             {
-                                if (iPaperID == customerPzei.RawKind)
+                                if (iPaperID == customPaperSize.RawKind)
                                 {
-                                    paper.FormID = Convert.ToInt16(customerPzei.RawKind);
+                                    paper.FormID = Convert.ToInt16(customPaperSize.RawKind);
                                     break;
                                 }
                                 iPaperID = myPaperSizes.Next(out bsID);
@@ -145,10 +145,10 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                                         printDocument.DefaultPageSettings.Landscape = true;
                                     }
                                     //将printDocument属性赋值给布局页面的属性,ps中纸张大小之所以正确，是因为上面复制的是printDocument对应的paper属性
-                                    IPaper tempN = PageLayoutControl.Printer.Paper;
-                                    tempN.PrinterName = printDocument.PrinterSettings.PrinterName;
-                                    tempN.Attach(printDocument.PrinterSettings.GetHdevmode(printDocument.DefaultPageSettings).ToInt32(), printDocument.PrinterSettings.GetHdevnames().ToInt32());
-                                    ESRI.ArcGIS.esriSystem.IEnumNamedID tempPaperSizes = tempN.Forms;
+                                    IPaper tempPaper = PageLayoutControl.Printer.Paper;
+                                    tempPaper.PrinterName = printDocument.PrinterSettings.PrinterName;
+                                    tempPaper.Attach(printDocument.PrinterSettings.GetHdevmode(printDocument.DefaultPageSettings).ToInt32(), printDocument.PrinterSettings.GetHdevnames().ToInt32());
+                                    ESRI.ArcGIS.esriSystem.IEnumNamedID tempPaperSizes = tempPaper.Forms;
                                     tempPaperSizes.Reset();
                                     string bsID;
                                     long iPaperID = tempPaperSizes.Next(out bsID);
@@ -156,12 +156,12 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                                     {
                                         if (iPaperID == ps.RawKind)
                                         {
-                                            tempN.FormID = Convert.ToInt16(ps.RawKind);
+                                            tempPaper.FormID = Convert.ToInt16(ps.RawKind);
                                             break;
                                         }
                                         iPaperID = tempPaperSizes.Next(out bsID);
                                     }//end while
-                                    PageLayoutControl.Printer.Paper = tempN;
+                                    PageLayoutControl.Printer.Paper = tempPaper;
                                     haveChange = true;
                                     break;
                                 }//end if
@@ -169,11 +169,11 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                         }
                         else if (m_oldPageFormID != esriPageFormID.esriPageFormCUSTOM)//如果跟之前设置的有区别，则更改纸张设置
                         {
-                            IPaper tempN = PageLayoutControl.Printer.Paper;
-                            tempN.QueryPaperSize(out pw, out ph);
+                            IPaper tempPaper = PageLayoutControl.Printer.Paper;
+                            tempPaper.QueryPaperSize(out pw, out ph);
                             UnitConverter UC2 = new UnitConverterClass();
-                            pw = UC2.ConvertUnits(pw, tempN.Units, esriUnits.esriInches);
-                            ph = UC2.ConvertUnits(ph, tempN.Units, esriUnits.esriInches);
+                            pw = UC2.ConvertUnits(pw, tempPaper.Units, esriUnits.esriInches);
+                            ph = UC2.ConvertUnits(ph, tempPaper.Units, esriUnits.esriInches);
                             System.Drawing.Printing.PrinterSettings.PaperSizeCollection pszs = printDocument.PrinterSettings.PaperSizes;
                             for (int i = 0; i < pszs.Count; i++)
                             {
@@ -183,13 +183,13 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                                 if ((Math.Abs(pw - sw) < 0.5 && Math.Abs(ph - sh) < 0.5) || (Math.Abs(pw - sh) < 0.5 && Math.Abs(ph - sw) < 0.5))
                                 {
                                     printDocument.DefaultPageSettings.PaperSize = ps;
-                                    tempN.Orientation = page.Orientation;
+                                    tempPaper.Orientation = page.Orientation;
                                     if (page.Orientation == 2)
                                     {
                                         printDocument.DefaultPageSettings.Landscape = true;
                                     }
-                                    tempN.Attach(printDocument.PrinterSettings.GetHdevmode(printDocument.DefaultPageSettings).ToInt32(), printDocument.PrinterSettings.GetHdevnames().ToInt32());
-                                    ESRI.ArcGIS.esriSystem.IEnumNamedID tempPaperSizes = tempN.Forms;
+                                    tempPaper.Attach(printDocument.PrinterSettings.GetHdevmode(printDocument.DefaultPageSettings).ToInt32(), printDocument.PrinterSettings.GetHdevnames().ToInt32());
+                                    ESRI.ArcGIS.esriSystem.IEnumNamedID tempPaperSizes = tempPaper.Forms;
                                     tempPaperSizes.Reset();
                                     string bsID;
                                     long iPaperID = tempPaperSizes.Next(out bsID);
@@ -197,30 +197,30 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                                     {
                                         if (iPaperID == ps.RawKind)
                                         {
-                                            tempN.FormID = Convert.ToInt16(ps.RawKind);
+                                            tempPaper.FormID = Convert.ToInt16(ps.RawKind);
                                             break;
                                         }
                                         iPaperID = tempPaperSizes.Next(out bsID);
                                     }//end while
-                                    PageLayoutControl.Printer.Paper = tempN;
+                                    PageLayoutControl.Printer.Paper = tempPaper;
                                     break;
                                 }//end if
                             }//end for
                         }
                         else if (m_oldPageFormID == esriPageFormID.esriPageFormCUSTOM && !haveChange)//没有找到只能设置自定义
                         {
-                            int customerW = Convert.ToInt32(uc.ConvertUnits(newpageW, page.Units, esriUnits.esriInches) * 100);
-                            int customerH = Convert.ToInt32(uc.ConvertUnits(newpageH, page.Units, esriUnits.esriInches) * 100);
-                            PaperSize customerPzei = new PaperSize(string.Format("customer{0}*{1}", customerW, customerH), customerW, customerH);
-                            float customerwLen = float.Parse(uc.ConvertUnits(newpageW, page.Units, esriUnits.esriMillimeters).ToString());
-                            float customerHLen = float.Parse(uc.ConvertUnits(newpageH, page.Units, esriUnits.esriMillimeters).ToString());
+                            int customWidth = Convert.ToInt32(uc.ConvertUnits(newpageW, page.Units, esriUnits.esriInches) * 100);
+                            int customHeight = Convert.ToInt32(uc.ConvertUnits(newpageH, page.Units, esriUnits.esriInches) * 100);
+                            PaperSize customPaperSize = new PaperSize(string.Format("customer{0}*{1}", customWidth, customHeight), customWidth, customHeight);
+                            float customWidthMillimeters = float.Parse(uc.ConvertUnits(newpageW, page.Units, esriUnits.esriMillimeters).ToString());
+                            float customHeightMillimeters = float.Parse(uc.ConvertUnits(newpageH, page.Units, esriUnits.esriMillimeters).ToString());
                             //先把上一个自定义的页面给删除掉
-                            if (PrinterAPI.FormInPrinter(PageLayoutControl.Printer.Name, customerPzei.PaperName))
+                            if (PrinterAPI.FormInPrinter(PageLayoutControl.Printer.Name, customPaperSize.PaperName))
                             {
-                                PrinterAPI.DeleteCustomPaperSize(PageLayoutControl.Printer.Name, customerPzei.PaperName);
+                                PrinterAPI.DeleteCustomPaperSize(PageLayoutControl.Printer.Name, customPaperSize.PaperName);
                             }
-                            PrinterAPI.AddCustomPaperSize(PageLayoutControl.Printer.Name, customerPzei.PaperName, customerwLen, customerHLen);
-                            printDocument.DefaultPageSettings.PaperSize = customerPzei;
+                            PrinterAPI.AddCustomPaperSize(PageLayoutControl.Printer.Name, customPaperSize.PaperName, customWidthMillimeters, customHeightMillimeters);
+                            printDocument.DefaultPageSettings.PaperSize = customPaperSize;
                             //设置当前页面与文档的纸张大小一样
                             paper.Attach(printDocument.PrinterSettings.GetHdevmode(printDocument.DefaultPageSettings).ToInt32(), printDocument.PrinterSettings.GetHdevnames().ToInt32());
 
@@ -230,9 +230,9 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                             long iPaperID = myPaperSizes.Next(out bsID);
                             while (bsID != null)
                             {
-                                if (iPaperID == customerPzei.RawKind)
+                                if (iPaperID == customPaperSize.RawKind)
                                 {
-                                    paper.FormID = Convert.ToInt16(customerPzei.RawKind);
+                                    paper.FormID = Convert.ToInt16(customPaperSize.RawKind);
                                     break;
                                 }
                                 iPaperID = myPaperSizes.Next(out bsID);
@@ -269,10 +269,10 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                                     printDocument.DefaultPageSettings.Landscape = true;
                                 }
                                 //将printDocument属性赋值给布局页面的属性,ps中纸张大小之所以正确，是因为上面复制的是printDocument对应的paper属性
-                                IPaper tempN = PageLayoutControl.Printer.Paper;
-                                tempN.PrinterName = printDocument.PrinterSettings.PrinterName;
-                                tempN.Attach(printDocument.PrinterSettings.GetHdevmode(printDocument.DefaultPageSettings).ToInt32(), printDocument.PrinterSettings.GetHdevnames().ToInt32());
-                                ESRI.ArcGIS.esriSystem.IEnumNamedID tempPaperSizes = tempN.Forms;
+                                IPaper tempPaper = PageLayoutControl.Printer.Paper;
+                                tempPaper.PrinterName = printDocument.PrinterSettings.PrinterName;
+                                tempPaper.Attach(printDocument.PrinterSettings.GetHdevmode(printDocument.DefaultPageSettings).ToInt32(), printDocument.PrinterSettings.GetHdevnames().ToInt32());
+                                ESRI.ArcGIS.esriSystem.IEnumNamedID tempPaperSizes = tempPaper.Forms;
                                 tempPaperSizes.Reset();
                                 string bsID;
                                 long iPaperID = tempPaperSizes.Next(out bsID);
@@ -280,12 +280,12 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                                 {
                                     if (iPaperID == ps.RawKind)
                                     {
-                                        tempN.FormID = Convert.ToInt16(ps.RawKind);
+                                        tempPaper.FormID = Convert.ToInt16(ps.RawKind);
                                         break;
                                     }
                                     iPaperID = tempPaperSizes.Next(out bsID);
                                 }//end while
-                                PageLayoutControl.Printer.Paper = tempN;
+                                PageLayoutControl.Printer.Paper = tempPaper;
                                 break;
                             }//end if
                         }//end for
@@ -365,12 +365,12 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             nStatus = (PrinterStatus)Convert.ToInt32(oMgt.Properties["PrinterStatus"].Value);
             //端口
             string portName = oMgt.Properties["PortName"].Value.ToString();
-            string drivierName = oMgt.Properties["DriverName"].Value.ToString();
-            return new PrinterProperty(nStatus.ToString(), portName, drivierName);
+            string driverName = oMgt.Properties["DriverName"].Value.ToString();
+            return new PrinterProperty(nStatus.ToString(), portName, driverName);
         }
         #endregion
         public static esriPageFormID m_oldPageFormID = esriPageFormID.esriPageFormSameAsPrinter;
-        public static double m_oldWeight = 0;
+        public static double m_oldWidth = 0;
         public static double m_oldHeight = 0;
         public static esriUnits m_oldUnits = esriUnits.esriMeters;
     }

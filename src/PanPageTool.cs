@@ -63,7 +63,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
 
         private GIS.Framework.IHookHelperEx m_hookHelper;
         private System.Windows.Forms.Cursor m_pCursor;
-        private System.Windows.Forms.Cursor m_pCursorMoveing;
+        private System.Windows.Forms.Cursor m_pCursorMoving;
         private bool m_bInUse;
 
         public PanPageTool()
@@ -80,7 +80,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 base.m_bitmap = new Bitmap(base.GetType(), bitmapResourceName);
 
                 this.m_pCursor = new System.Windows.Forms.Cursor(base.GetType(), this.GetType().Name + ".cur");
-                m_pCursorMoveing = new System.Windows.Forms.Cursor(base.GetType(), "PanMoving.cur");
+                m_pCursorMoving = new System.Windows.Forms.Cursor(base.GetType(), "PanMoving.cur");
                 base.m_cursor = this.m_pCursor;
 
             }
@@ -130,7 +130,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 IActiveView pView = m_hookHelper.ActiveView;
                 pout = pView.ScreenDisplay.DisplayTransformation.ToMapPoint((int)X, (int)Y);
                 pView.ScreenDisplay.PanStart(pout);
-                this.m_cursor = m_pCursorMoveing;
+                this.m_cursor = m_pCursorMoving;
                 this.m_bInUse = true;
             }
         }

@@ -116,10 +116,10 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                     long FormID = pEnumNamedID.Next(out FormName);
                     while (FormName != null)
                     {
-                        PrinterPaperSize newPaperA = SetupForm.PrinterPaperSize;
-                        if (FormID == newPaperA.PaperFormID)
+                        PrinterPaperSize newPaper = SetupForm.PrinterPaperSize;
+                        if (FormID == newPaper.PaperFormID)
                         {
-                            outputPaper.FormID = Convert.ToInt16(newPaperA.PaperFormID);
+                            outputPaper.FormID = Convert.ToInt16(newPaper.PaperFormID);
                             break;
                         }
                         FormID = pEnumNamedID.Next(out FormName);

@@ -115,11 +115,11 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
 
             m_PageLayoutControl = m_hookHelper.Application.Framework.Hook as IPageLayoutControl2;
 
-            IGISApplicationEvents pGisApplicaton = m_hookHelper.Application as IGISApplicationEvents;
-            pGisApplicaton.OnMapDocumentChangedEvent += new OnMapDocumentChangedEventHandler(pGisApplicaton_OnMapDocumentChangedEvent);
+            IGISApplicationEvents pGisApplication = m_hookHelper.Application as IGISApplicationEvents;
+            pGisApplication.OnMapDocumentChangedEvent += new OnMapDocumentChangedEventHandler(pGisApplication_OnMapDocumentChangedEvent);
         }
 
-        void pGisApplicaton_OnMapDocumentChangedEvent(string sMapDocument)
+        void pGisApplication_OnMapDocumentChangedEvent(string sMapDocument)
         {
             CommonPrintSetting.CurrentPrintDocument = null;
         }

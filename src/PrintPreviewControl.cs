@@ -69,7 +69,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
         }
 
         private bool m_ShowPrintEdge;
-        public bool ShwoPrintEdge
+        public bool ShowPrintEdge
         {            
             set
             {
@@ -205,8 +205,8 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             }
             if (m_PrintPreviewType == PrintPreviewType.enumPrintPreviewTypePrintEffect)
             {
-                int horizontalPaperCount = CaculateHorizontalPaperCount();
-                int verticalPaperCount = CaculateVerticalPaperCount();
+                int horizontalPaperCount = CalculateHorizontalPaperCount();
+                int verticalPaperCount = CalculateVerticalPaperCount();
                 if (horizontalPaperCount == 0 || verticalPaperCount == 0)
                 {
                     return;
@@ -281,7 +281,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             m_HasTuned = true;            
         }
 
-        private int CaculateHorizontalPaperCount()
+        private int CalculateHorizontalPaperCount()
         {
             if (m_PageWidth == 0 || m_PaperWidth == 0)
             {
@@ -290,7 +290,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             return (int)Math.Ceiling(((double)m_PageWidth) / ((double)m_PaperWidth));
         }
 
-        private int CaculateVerticalPaperCount()
+        private int CalculateVerticalPaperCount()
         {
             if (m_PageHeight == 0 || m_PaperHeight == 0)
             {

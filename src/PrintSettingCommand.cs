@@ -150,38 +150,38 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             framepos.YMin = pcunitconvert.ConvertUnits(env.YMin, m_PageLayoutControl.Page.Units, (ESRI.ArcGIS.esriSystem.esriUnits)esriUnits.esriPoints);
             framepos.YMax = pcunitconvert.ConvertUnits(env.YMax, m_PageLayoutControl.Page.Units,(ESRI.ArcGIS.esriSystem.esriUnits) esriUnits.esriPoints);
 
-            PrintSetupForm pforuma = new PrintSetupForm();
+            PrintSetupForm printSetupForm = new PrintSetupForm();
 
             if (CommonPrintSetting.CurrentPrinter == null)
             {
                 CommonPrintSetting.CurrentPrinter = m_PageLayoutControl.Printer;
             }
             CommonPrintSetting.PageLayoutControl = m_PageLayoutControl;
-            pforuma.FrameEnvelope = framepos;
-            pforuma.Page = m_PageLayoutControl.Page;
+            printSetupForm.FrameEnvelope = framepos;
+            printSetupForm.Page = m_PageLayoutControl.Page;
 
             ESRI.ArcGIS.Carto.IPage pCurPage = m_PageLayoutControl.Page;
-            if (pforuma.ShowDialog() == DialogResult.OK)
+            if (printSetupForm.ShowDialog() == DialogResult.OK)
             {
 
                 //全部设置从界面上取出来
-                System.Drawing.Printing.PrintDocument printDocument = pforuma.currentPrintDocument;
+                System.Drawing.Printing.PrintDocument printDocument = printSetupForm.currentPrintDocument;
 
                 //设置打印机端输出符合页面要求的纸张
                 IPaper pprinterpaper = new PaperClass();
-                if (pforuma.PrinterName != "")
+                if (printSetupForm.PrinterName != "")
                 {
-                    printDocument.PrinterSettings.PrinterName = pforuma.PrinterName;
-                    printDocument.DefaultPageSettings.PaperSize = pforuma.PrinterPaperSize.PaperSize;
-                    printDocument.DefaultPageSettings.PaperSource = pforuma.PaperSource;
-                    printDocument.DefaultPageSettings.Landscape = pforuma.PaperLandscape;
+                    printDocument.PrinterSettings.PrinterName = printSetupForm.PrinterName;
+                    printDocument.DefaultPageSettings.PaperSize = printSetupForm.PrinterPaperSize.PaperSize;
+                    printDocument.DefaultPageSettings.PaperSource = printSetupForm.PaperSource;
+                    printDocument.DefaultPageSettings.Landscape = printSetupForm.PaperLandscape;
 
-                    pprinterpaper.PrinterName = pforuma.PrinterName;
+                    pprinterpaper.PrinterName = printSetupForm.PrinterName;
 
                     pprinterpaper.Attach(printDocument.PrinterSettings.GetHdevmode(printDocument.DefaultPageSettings).ToInt32(), printDocument.PrinterSettings.GetHdevnames().ToInt32());
 
                     //横向纸张
-                    if (pforuma.PaperLandscape)
+                    if (printSetupForm.PaperLandscape)
                     {
                         pprinterpaper.Orientation = (short)esriPrinterOrientation.esriPOLandscape;
                     }
@@ -197,7 +197,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                     id = enums.Next(out str);
                     while (str != null)
                     {
-                        PrinterPaperSize size = pforuma.PrinterPaperSize;
+                        PrinterPaperSize size = printSetupForm.PrinterPaperSize;
                         if (id == size.PaperFormID)
                         {
                             pprinterpaper.FormID = Convert.ToInt16(size.PaperFormID);
@@ -214,10 +214,10 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 }
 
                 //打印页面设置:
-                pCurPage.Units = pforuma.PageUnit;
+                pCurPage.Units = printSetupForm.PageUnit;
 
-                PageSize ppagesize = pforuma.PageSize;
-                if (pforuma.PageLandscape)
+                PageSize ppagesize = printSetupForm.PageSize;
+                if (printSetupForm.PageLandscape)
                 {
                     pCurPage.Orientation = (short)esriPrinterOrientation.esriPOLandscape;
                 }
@@ -227,10 +227,10 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 }
 
                 double doublewidth = 0.0, doubleheight = 0.0;
-                PrinterPaperSize printerpapersize = pforuma.PrinterPaperSize;
-                if (printerpapersize != null && pforuma.PageAsPaper)
+                PrinterPaperSize printerpapersize = printSetupForm.PrinterPaperSize;
+                if (printerpapersize != null && printSetupForm.PageAsPaper)
                 {
-                    switch (pforuma.PageUnit)
+                    switch (printSetupForm.PageUnit)
                     {
                         case esriUnits.esriPoints:
                             doublewidth = printerpapersize.PointWidth;
@@ -252,12 +252,12 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                             break;
                     }
                 }
-                else if (!pforuma.PageAsPaper)
+                else if (!printSetupForm.PageAsPaper)
                 {
-                    PageSize pageSize = pforuma.PageSize;
+                    PageSize pageSize = printSetupForm.PageSize;
                     if (pageSize != null)
                     {
-                        switch (pforuma.PageUnit)
+                        switch (printSetupForm.PageUnit)
                         {
                             case esriUnits.esriPoints:
                                 doublewidth = pageSize.PointWidth;
@@ -281,16 +281,16 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                     }
                 }
 
-                if (pforuma.PageAsPaper)
+                if (printSetupForm.PageAsPaper)
                 {
                     pCurPage.FormID = esriPageFormID.esriPageFormSameAsPrinter;
-                    pCurPage.IsPrintableAreaVisible = pforuma.IsPrintableAreaVisible;
+                    pCurPage.IsPrintableAreaVisible = printSetupForm.IsPrintableAreaVisible;
                 }
                 else if (ppagesize.PageFormID == (int)esriPageFormID.esriPageFormCustom)
                 {
                     IUnitConverter punitconvert = new UnitConverterClass();
-                    doubleheight = punitconvert.ConvertUnits(doubleheight, pforuma.PageUnit, pCurPage.Units);
-                    doublewidth = punitconvert.ConvertUnits(doublewidth, pforuma.PageUnit, pCurPage.Units);
+                    doubleheight = punitconvert.ConvertUnits(doubleheight, printSetupForm.PageUnit, pCurPage.Units);
+                    doublewidth = punitconvert.ConvertUnits(doublewidth, printSetupForm.PageUnit, pCurPage.Units);
                     pCurPage.PutCustomSize(doublewidth, doubleheight);
 
                     pCurPage.FormID = esriPageFormID.esriPageFormCustom;
@@ -328,7 +328,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                     }
 
                 }
-                pCurPage.StretchGraphicsWithPage = pforuma.StretchGraphicsWithPage;
+                pCurPage.StretchGraphicsWithPage = printSetupForm.StretchGraphicsWithPage;
                 m_PageLayoutControl.ActiveView.PrinterChanged(CommonPrintSetting.CurrentPrinter);
 
                 System.Drawing.Printing.PrintDocument printDoc = CommonPrintSetting.CurrentPrintDocument;

@@ -282,10 +282,10 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             PrinterSettings.PaperSourceCollection lPaperSources = lPrintDocument.PrinterSettings.PaperSources;
             PageSettings lPageSetting = lPrintDocument.PrinterSettings.DefaultPageSettings;
 
-            PrinterProperty printproPerty = CommonPrintSetting.GetPrinterProperty(lPrinterName);
-            this.lblStatus.Text = printproPerty.PrinterStatus;
-            this.lblPrinterType.Text = printproPerty.Type;
-            this.lblAddress.Text = printproPerty.PortName;
+            PrinterProperty printerProperty = CommonPrintSetting.GetPrinterProperty(lPrinterName);
+            this.lblStatus.Text = printerProperty.PrinterStatus;
+            this.lblPrinterType.Text = printerProperty.Type;
+            this.lblAddress.Text = printerProperty.PortName;
 
             IUnitConverter unitConvert = new UnitConverterClass();
             //支持的打印纸张
@@ -846,16 +846,16 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 try
                 {
                     double the_width = 0d;
-                    double the_heigth =0d;
-                    m_Page.QuerySize(out the_width, out the_heigth);
+                    double the_height =0d;
+                    m_Page.QuerySize(out the_width, out the_height);
                     textBoxWidth.Text = the_width.ToString("0.00");
-                    textBoxHeight.Text = the_heigth.ToString("0.00");
-                    IUnitConverter unitConver = new UnitConverterClass();
-                    the_width = unitConver.ConvertUnits(the_width, m_WidthUnit,
+                    textBoxHeight.Text = the_height.ToString("0.00");
+                    IUnitConverter unitConverter = new UnitConverterClass();
+                    the_width = unitConverter.ConvertUnits(the_width, m_WidthUnit,
                                                                     esriUnits.esriPoints);
-                    the_heigth = unitConver.ConvertUnits(the_heigth, m_HeightUnit,
+                    the_height = unitConverter.ConvertUnits(the_height, m_HeightUnit,
                                                                     esriUnits.esriPoints);
-                    printPreviewControl1.SetPageSize(the_width, the_heigth);
+                    printPreviewControl1.SetPageSize(the_width, the_height);
                 }
                 catch { }
             }
@@ -1093,7 +1093,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             if (chkPrinterSetting.Checked)
                 this.m_IsPrintableAreaVisible = chkIsPrintBoundaryVisible.Checked;
 
-            this.printPreviewControl1.ShwoPrintEdge = chkIsPrintBoundaryVisible.Checked;
+            this.printPreviewControl1.ShowPrintEdge = chkIsPrintBoundaryVisible.Checked;
         }
 
         private void chkStretchGraphicsWithPage_CheckedChanged(object sender, EventArgs e)
