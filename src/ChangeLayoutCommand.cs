@@ -146,8 +146,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
         {
             IMapDocument pMapDoc = new MapDocumentClass();
             pMapDoc.Open(fileName, null);
-            IPageLayout pPagelayout = new PageLayoutClass();
-            pPagelayout = pMapDoc.PageLayout;
+            IPageLayout pPagelayout = pMapDoc.PageLayout;
             IPage pPage = pPagelayout.Page;
             IMap pMap = pMapDoc.get_Map(0);
             IPage theOldPage = m_hookHelper.PageLayout.Page;

@@ -308,7 +308,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             set
             {
                 m_CurrentPrintPage = 0;
-                if (value == null && printDocument != null && printDocument != null)
+                if (value == null && printDocument != null)
                 {
                     printDocument.PrintPage -= new PrintPageEventHandler(document_PrintPage);
                 }
@@ -320,7 +320,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
         public static short m_CurrentPrintPage = 0;
         static void document_PrintPage(object sender, PrintPageEventArgs e)
         {
-            PageLayoutControl.PageLayout.Page.PageToPrinterMapping = esriPageToPrinterMapping.esriPageMappingTile; ;
+            PageLayoutControl.PageLayout.Page.PageToPrinterMapping = esriPageToPrinterMapping.esriPageMappingTile;
 
             short dpi = (short)e.Graphics.DpiX;
             IEnvelope deviceRect = new EnvelopeClass();
@@ -340,7 +340,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             IEnvelope deviceBounds = new EnvelopeClass();
             page.GetPageBounds(printer, m_CurrentPrintPage, 0, deviceBounds);
             System.IntPtr ptrDC = e.Graphics.GetHdc();
-            PageLayoutControl.ActiveView.Output((int)ptrDC.ToInt64(), (int)dpi, ref r1, deviceBounds, new CancelTrackerClass());
+            PageLayoutControl.ActiveView.Output((int)ptrDC.ToInt64(), dpi, ref r1, deviceBounds, new CancelTrackerClass());
             e.Graphics.ReleaseHdc(ptrDC);
             if (m_CurrentPrintPage < tilePageCount)
             {

@@ -128,7 +128,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             {
                 IPoint pout;
                 IActiveView pView = m_hookHelper.ActiveView;
-                pout = pView.ScreenDisplay.DisplayTransformation.ToMapPoint((int)X, (int)Y);
+                pout = pView.ScreenDisplay.DisplayTransformation.ToMapPoint(X, Y);
                 pView.ScreenDisplay.PanStart(pout);
                 this.m_cursor = m_pCursorMoving;
                 this.m_bInUse = true;
@@ -140,7 +140,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             if (this.m_bInUse == true)
             {
                 IActiveView pView = m_hookHelper.ActiveView;
-                pView.ScreenDisplay.PanMoveTo(pView.ScreenDisplay.DisplayTransformation.ToMapPoint((int)X, (int)Y));
+                pView.ScreenDisplay.PanMoveTo(pView.ScreenDisplay.DisplayTransformation.ToMapPoint(X, Y));
             }
 
         }

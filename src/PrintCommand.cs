@@ -110,9 +110,9 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
 
             IEnvelope normalEnvelope = new EnvelopeClass();
             normalEnvelope.XMin = convert.ConvertUnits(envelope.XMin,m_PageLayoutControl.Page.Units, esriUnits.esriPoints);
-            normalEnvelope.XMax = convert.ConvertUnits(envelope.XMax, m_PageLayoutControl.Page.Units, esriUnits.esriPoints); ;
-            normalEnvelope.YMin = convert.ConvertUnits(envelope.YMin, m_PageLayoutControl.Page.Units, esriUnits.esriPoints); ; ;
-            normalEnvelope.YMax = convert.ConvertUnits(envelope.YMax, m_PageLayoutControl.Page.Units, esriUnits.esriPoints); ; ;
+            normalEnvelope.XMax = convert.ConvertUnits(envelope.XMax, m_PageLayoutControl.Page.Units, esriUnits.esriPoints);
+            normalEnvelope.YMin = convert.ConvertUnits(envelope.YMin, m_PageLayoutControl.Page.Units, esriUnits.esriPoints);
+            normalEnvelope.YMax = convert.ConvertUnits(envelope.YMax, m_PageLayoutControl.Page.Units, esriUnits.esriPoints);
 
             PrintForm printForm = new PrintForm();
 

@@ -143,8 +143,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                     PrinterPaperSize curPaper = SetupForm.PrinterPaperSize;
                     if (curPaper != null)
                     {
-                        esriUnits turn = SetupForm.PageUnit;
-                        switch (turn)
+                        switch (SetupForm.PageUnit)
                         {
                             case esriUnits.esriPoints:
                                 iPageWidth = curPaper.PointWidth;
@@ -352,9 +351,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             CommonPrintSetting.CurrentPrintDocument.PrinterSettings.PrintToFile = chkPrintToFile.Checked;
             IActiveView pActiveView = m_PageLayoutControl.ActiveView;
 
-            int Ratio = 0;
-            Ratio = this.trackBarRatio.Value;
-            SetOutputQuality(pActiveView, Ratio);
+            SetOutputQuality(pActiveView, this.trackBarRatio.Value);
 
             int noCopies = 0;
             try
@@ -380,7 +377,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                     m_PageLayoutControl.MousePointer = esriControlsMousePointer.esriPointerHourglass;
                     try
                     {
-                        m_PageLayoutControl.PrintPageLayout(1, (short)m_PapersCount, 0);
+                        m_PageLayoutControl.PrintPageLayout(1, m_PapersCount, 0);
                     }
                     catch (System.Runtime.InteropServices.COMException comEx)
                     {

@@ -191,7 +191,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
 
             short mPrintPageCount;
 
-            mPrintPageCount = mPrintPageCount = m_PageLayoutControl.get_PrinterPageCount(0d);
+            mPrintPageCount = m_PageLayoutControl.get_PrinterPageCount(0d);
             m_iCurrentPrintPage++;
 
             IPrinter pprinter = m_PageLayoutControl.Printer;
@@ -211,7 +211,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             ppage.GetPageBounds(pprinter, m_iCurrentPrintPage, 0.0, mEnvelope);
 
             IntPtr mDC = e.Graphics.GetHdc();
-            m_PageLayoutControl.ActiveView.Output((int)mDC, (int)sDPI, ref DeviceRect, mEnvelope, new CancelTrackerClass());
+            m_PageLayoutControl.ActiveView.Output((int)mDC, sDPI, ref DeviceRect, mEnvelope, new CancelTrackerClass());
             e.Graphics.ReleaseHdc(mDC);
             if (m_iCurrentPrintPage < mPrintPageCount)
             {

@@ -218,7 +218,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 Point drawPoint = new Point(m_PaperPageLDPoint.X + (int)(m_RatioFrameEnvelope.XMin / 4d), m_PaperPageLDPoint.Y - (int)(m_RatioFrameEnvelope.YMin / 4d) - (int)(m_RatioFrameEnvelope.Height / 4d));
 
                 g.FillRectangle(new SolidBrush(Color.White), new Rectangle(2, m_PaperPageLDPoint.Y - m_WholePaperHeight, m_WholePaperWidth, m_WholePaperHeight));
-                g.FillRectangle(new SolidBrush(Color.FromArgb(50,255,255,255)), new Rectangle(2, m_PaperPageLDPoint.Y - (int)m_RatioPageHeight, (int)m_RatioPageWidth, (int)m_RatioPageHeight));
+                g.FillRectangle(new SolidBrush(Color.FromArgb(50,255,255,255)), new Rectangle(2, m_PaperPageLDPoint.Y - m_RatioPageHeight, m_RatioPageWidth, m_RatioPageHeight));
 
                 g.DrawImage(m_DrawImage, new Rectangle(drawPoint.X, drawPoint.Y, (int)(m_RatioFrameEnvelope.Width / 4d), (int)(m_RatioFrameEnvelope.Height / 4d)));
                 g.DrawRectangle(new Pen(new SolidBrush(Color.Red)), new Rectangle(2, m_PaperPageLDPoint.Y - m_WholePaperHeight, m_WholePaperWidth, m_WholePaperHeight));
@@ -233,7 +233,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                     g.DrawLine(new Pen(new SolidBrush(Color.Red)), new Point(2, this.Height - 2 - i * m_PerPaperHeight), new Point(2 + m_WholePaperWidth, this.Height - 2 - i * m_PerPaperHeight));
                 }
 
-                g.DrawRectangle(new Pen(new SolidBrush(Color.Black)), new Rectangle(2, m_PaperPageLDPoint.Y - (int)m_RatioPageHeight, (int)m_RatioPageWidth, (int)m_RatioPageHeight));
+                g.DrawRectangle(new Pen(new SolidBrush(Color.Black)), new Rectangle(2, m_PaperPageLDPoint.Y - m_RatioPageHeight, m_RatioPageWidth, m_RatioPageHeight));
             }
         }
 

@@ -145,10 +145,10 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             IGeometry geo = element.Geometry;
             IEnvelope env = geo.Envelope;
             IEnvelope framepos = new EnvelopeClass();
-            framepos.XMin = pcunitconvert.ConvertUnits(env.XMin, m_PageLayoutControl.Page.Units, (ESRI.ArcGIS.esriSystem.esriUnits)esriUnits.esriPoints);
-            framepos.XMax = pcunitconvert.ConvertUnits(env.XMax, m_PageLayoutControl.Page.Units, (ESRI.ArcGIS.esriSystem.esriUnits)esriUnits.esriPoints);
-            framepos.YMin = pcunitconvert.ConvertUnits(env.YMin, m_PageLayoutControl.Page.Units, (ESRI.ArcGIS.esriSystem.esriUnits)esriUnits.esriPoints);
-            framepos.YMax = pcunitconvert.ConvertUnits(env.YMax, m_PageLayoutControl.Page.Units,(ESRI.ArcGIS.esriSystem.esriUnits) esriUnits.esriPoints);
+            framepos.XMin = pcunitconvert.ConvertUnits(env.XMin, m_PageLayoutControl.Page.Units, esriUnits.esriPoints);
+            framepos.XMax = pcunitconvert.ConvertUnits(env.XMax, m_PageLayoutControl.Page.Units, esriUnits.esriPoints);
+            framepos.YMin = pcunitconvert.ConvertUnits(env.YMin, m_PageLayoutControl.Page.Units, esriUnits.esriPoints);
+            framepos.YMax = pcunitconvert.ConvertUnits(env.YMax, m_PageLayoutControl.Page.Units, esriUnits.esriPoints);
 
             PrintSetupForm printSetupForm = new PrintSetupForm();
 
@@ -297,8 +297,8 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                     //instance.FormID is changed to esriPageFormCustom, but user's print-settings can't be changed at the same time. We must modify default-page-settings of document.
                     
                     //打印机也要修改纸张大小为自定义
-                    int width = System.Convert.ToInt32(punitconvert.ConvertUnits(doublewidth, pCurPage.Units, (ESRI.ArcGIS.esriSystem.esriUnits)esriUnits.esriInches) * 100);
-                    int height = System.Convert.ToInt32(punitconvert.ConvertUnits(doubleheight, pCurPage.Units, (ESRI.ArcGIS.esriSystem.esriUnits)esriUnits.esriInches) * 100);
+                    int width = System.Convert.ToInt32(punitconvert.ConvertUnits(doublewidth, pCurPage.Units, esriUnits.esriInches) * 100);
+                    int height = System.Convert.ToInt32(punitconvert.ConvertUnits(doubleheight, pCurPage.Units, esriUnits.esriInches) * 100);
                     System.Drawing.Printing.PaperSize currentpapersize = new System.Drawing.Printing.PaperSize("自定义", width, height);
 
                     printDocument.DefaultPageSettings.PaperSize = currentpapersize;

@@ -337,7 +337,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             else
             {
 
-                CommonPrintSetting.PageLayoutControl.Printer = (IPrinter)(new EmfPrinter());
+                CommonPrintSetting.PageLayoutControl.Printer = new EmfPrinter();
 
                 IPaper lPaper = CommonPrintSetting.PageLayoutControl.Printer.Paper;
                 lPaper.PrinterName = lPrintDocument.PrinterSettings.PrinterName;
