@@ -73,7 +73,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                         }
                         paper.Orientation = page.Orientation;
                         PageLayoutControl.Printer.Paper = paper;
-                        if (page.Orientation == 2)
+                        if (page.Orientation == (short)esriPrinterOrientation.esriPOLandscape)
                         {
                             printDocument.DefaultPageSettings.Landscape = true;
                         }
@@ -140,7 +140,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                                     //先将布局页面的属性复制给printDocument
                                     paper.Orientation = page.Orientation;
                                     PageLayoutControl.Printer.Paper = paper;
-                                    if (page.Orientation == 2)
+                                    if (page.Orientation == (short)esriPrinterOrientation.esriPOLandscape)
                                     {
                                         printDocument.DefaultPageSettings.Landscape = true;
                                     }
@@ -184,7 +184,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                                 {
                                     printDocument.DefaultPageSettings.PaperSize = ps;
                                     tempPaper.Orientation = page.Orientation;
-                                    if (page.Orientation == 2)
+                                    if (page.Orientation == (short)esriPrinterOrientation.esriPOLandscape)
                                     {
                                         printDocument.DefaultPageSettings.Landscape = true;
                                     }
@@ -264,7 +264,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                                 //先将布局页面的属性复制给printDocument
                                 paper.Orientation = page.Orientation;
                                 PageLayoutControl.Printer.Paper = paper;
-                                if (page.Orientation == 2)
+                                if (page.Orientation == (short)esriPrinterOrientation.esriPOLandscape)
                                 {
                                     printDocument.DefaultPageSettings.Landscape = true;
                                 }
@@ -295,7 +295,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                     {
                         paper.Orientation = page.Orientation;
                         PageLayoutControl.Printer.Paper = paper;
-                        if (page.Orientation == 2)
+                        if (page.Orientation == (short)esriPrinterOrientation.esriPOLandscape)
                         {
                             printDocument.DefaultPageSettings.Landscape = true;
                         }

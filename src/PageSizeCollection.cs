@@ -11,43 +11,43 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
         private IList<PageSize> m_PageSizeList = new List<PageSize>();
         public PageSizeCollection()
         {
-            PageSize paper = new PageSize("Letter", 21.59, 27.94, 0);
+            PageSize paper = new PageSize("Letter", 21.59, 27.94, (int)esriPageFormID.esriPageFormLetter);
             m_PageSizeList.Add(paper);
 
-            paper = new PageSize("Legal", 21.59, 35.56, 1);
+            paper = new PageSize("Legal", 21.59, 35.56, (int)esriPageFormID.esriPageFormLegal);
             m_PageSizeList.Add(paper);
 
-            paper = new PageSize("Tabloid", 27.94, 43.18, 2);
+            paper = new PageSize("Tabloid", 27.94, 43.18, (int)esriPageFormID.esriPageFormTabloid);
             m_PageSizeList.Add(paper);
 
-            paper = new PageSize("ANSI C", 43.18, 55.88, 3);
+            paper = new PageSize("ANSI C", 43.18, 55.88, (int)esriPageFormID.esriPageFormC);
             m_PageSizeList.Add(paper);
 
-            paper = new PageSize("ANSI D", 55.88, 86.36, 4);
+            paper = new PageSize("ANSI D", 55.88, 86.36, (int)esriPageFormID.esriPageFormD);
             m_PageSizeList.Add(paper);
 
-            paper = new PageSize("ANSI E", 86.36, 111.76, 5);
+            paper = new PageSize("ANSI E", 86.36, 111.76, (int)esriPageFormID.esriPageFormE);
             m_PageSizeList.Add(paper);
             //下面是ISO-A标准
-            paper = new PageSize("A5", 14.8, 21.0, 6);
+            paper = new PageSize("A5", 14.8, 21.0, (int)esriPageFormID.esriPageFormA5);
             m_PageSizeList.Add(paper);
 
-            paper = new PageSize("A4", 21.0, 29.7, 7);
+            paper = new PageSize("A4", 21.0, 29.7, (int)esriPageFormID.esriPageFormA4);
             m_PageSizeList.Add(paper);
 
-            paper = new PageSize("A3", 29.7, 42.0, 8);
+            paper = new PageSize("A3", 29.7, 42.0, (int)esriPageFormID.esriPageFormA3);
             m_PageSizeList.Add(paper);
 
-            paper = new PageSize("A2", 42.0, 59.4, 9);
+            paper = new PageSize("A2", 42.0, 59.4, (int)esriPageFormID.esriPageFormA2);
             m_PageSizeList.Add(paper);
 
-            paper = new PageSize("A1", 59.4, 84.1, 10);
+            paper = new PageSize("A1", 59.4, 84.1, (int)esriPageFormID.esriPageFormA1);
             m_PageSizeList.Add(paper);
 
-            paper = new PageSize("A0", 84.1, 118.88, 11);
+            paper = new PageSize("A0", 84.1, 118.88, (int)esriPageFormID.esriPageFormA0);
             m_PageSizeList.Add(paper);
 
-            paper = new PageSize("自定义大小", 21.0, 29.7, 12);
+            paper = new PageSize("自定义大小", 21.0, 29.7, (int)esriPageFormID.esriPageFormCUSTOM);
             m_PageSizeList.Add(paper);
         }
 

@@ -323,7 +323,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             {
                 IPaper lPaper = CommonPrintSetting.CurrentPrinter.Paper;
 
-                if (lPaper.Orientation == 2)
+                if (lPaper.Orientation == (short)esriPrinterOrientation.esriPOLandscape)
                 {
                     PaperHorizontal.Checked = true;
                 }
@@ -380,7 +380,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                      Math.Abs(width - tempH) < 0.5 && Math.Abs(height - tempW) < 0.5)
                 {
                     ComboBoxPaperSize.SelectedIndex = i;
-                    if (m_Page.Orientation == 2)
+                    if (m_Page.Orientation == (short)esriPrinterOrientation.esriPOLandscape)
                     {
                         PaperHorizontal.Checked = true;
                     }
@@ -762,10 +762,10 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                         comboBoxPageSize.SelectedIndex = i;
                         break;
                     }
-                    comboBoxPageSize.SelectedIndex = 12;
+                    comboBoxPageSize.SelectedIndex = (int)esriPageFormID.esriPageFormCustom;
                 }
 
-                if (comboBoxPageSize.SelectedIndex != 12)
+                if (comboBoxPageSize.SelectedIndex != (int)esriPageFormID.esriPageFormCustom)
                 {
                     PageSize ps = this.comboBoxPageSize.SelectedItem as PageSize;
                     if (ps != null)
@@ -793,7 +793,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             if (!chkPrinterSetting.Checked)
             {
                 SetPageSizeBySelectPage();
-                if (comboBoxPageSize.SelectedIndex == 12)
+                if (comboBoxPageSize.SelectedIndex == (int)esriPageFormID.esriPageFormCustom)
                 {
                     this.textBoxHeight.Enabled = true;
                     this.textBoxWidth.Enabled = true;
@@ -841,7 +841,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 }
 
             }
-            else if (comboBoxPageSize.SelectedIndex == 12)
+            else if (comboBoxPageSize.SelectedIndex == (int)esriPageFormID.esriPageFormCustom)
             {
                 try
                 {
@@ -931,7 +931,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                     chkPrinterSetting.Checked = false;
                     if (m_Page.FormID == esriPageFormID.esriPageFormCustom)
                     {
-                        comboBoxPageSize.SelectedIndex = 12;//自定义
+                        comboBoxPageSize.SelectedIndex = (int)esriPageFormID.esriPageFormCustom;//自定义
                     }
                     else
                     {
@@ -941,7 +941,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 }
 
                 //纸张方向
-                if (m_Page.Orientation == 1)
+                if (m_Page.Orientation == (short)esriPrinterOrientation.esriPOPortrait)
                 {
                     radioButtonVer.Checked = true;
                 }
@@ -998,7 +998,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 if (this.radioButtonHor.Checked)
                 {
                     SetPageSizeBySelectPage();//如果将纸张方向定为横向时，页面宽、高自动进行交换
-                    if (comboBoxPageSize.SelectedIndex != 12)
+                    if (comboBoxPageSize.SelectedIndex != (int)esriPageFormID.esriPageFormCustom)
                     {
                         PageSize ps = this.comboBoxPageSize.SelectedItem as PageSize;
                         if (ps != null)
@@ -1023,7 +1023,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 {
                     SetPageSizeBySelectPage(); //如果将纸张方向定为纵向时，页面宽、高自动进行交换
 
-                    if (comboBoxPageSize.SelectedIndex != 12)
+                    if (comboBoxPageSize.SelectedIndex != (int)esriPageFormID.esriPageFormCustom)
                     {
                         PageSize ps = this.comboBoxPageSize.SelectedItem as PageSize;
                         if (ps != null)
@@ -1046,7 +1046,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
         {
             try
             {
-                if (this.comboBoxPageSize.SelectedIndex == 12
+                if (this.comboBoxPageSize.SelectedIndex == (int)esriPageFormID.esriPageFormCustom
                     && (!chkPrinterSetting.Checked))
                 {
                     IUnitConverter lUnitConverter = new UnitConverterClass();
@@ -1071,7 +1071,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
         {
             try
             {
-                if (this.comboBoxPageSize.SelectedIndex == 12
+                if (this.comboBoxPageSize.SelectedIndex == (int)esriPageFormID.esriPageFormCustom
                    && (!chkPrinterSetting.Checked))
                 {
                     IUnitConverter lUnitConverter = new UnitConverterClass();
