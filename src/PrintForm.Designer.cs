@@ -27,7 +27,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             this.lblPrinterName = new System.Windows.Forms.Label();
             this.label21 = new System.Windows.Forms.Label();
             this.label22 = new System.Windows.Forms.Label();
-            this.lblsss = new System.Windows.Forms.Label();
+            this.lblStatusCaption = new System.Windows.Forms.Label();
             this.label24 = new System.Windows.Forms.Label();
             this.buttonCancel = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
@@ -81,7 +81,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             this.groupBoxPrinter.Controls.Add(this.lblPrinterName);
             this.groupBoxPrinter.Controls.Add(this.label21);
             this.groupBoxPrinter.Controls.Add(this.label22);
-            this.groupBoxPrinter.Controls.Add(this.lblsss);
+            this.groupBoxPrinter.Controls.Add(this.lblStatusCaption);
             this.groupBoxPrinter.Controls.Add(this.label24);
             this.groupBoxPrinter.Location = new System.Drawing.Point(31, 27);
             this.groupBoxPrinter.Name = "groupBoxPrinter";
@@ -98,7 +98,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             this.btnSet.TabIndex = 8;
             this.btnSet.Text = "设置...";
             this.btnSet.UseVisualStyleBackColor = true;
-            this.btnSet.Click += new System.EventHandler(this.button1_Click);
+            this.btnSet.Click += new System.EventHandler(this.btnSet_Click);
             // 
             // lblPrinterWhere
             // 
@@ -150,14 +150,14 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             this.label22.TabIndex = 2;
             this.label22.Text = "类型：";
             // 
-            // lblsss
+            // lblStatusCaption
             // 
-            this.lblsss.AutoSize = true;
-            this.lblsss.Location = new System.Drawing.Point(8, 45);
-            this.lblsss.Name = "lblsss";
-            this.lblsss.Size = new System.Drawing.Size(43, 14);
-            this.lblsss.TabIndex = 1;
-            this.lblsss.Text = "状态：";
+            this.lblStatusCaption.AutoSize = true;
+            this.lblStatusCaption.Location = new System.Drawing.Point(8, 45);
+            this.lblStatusCaption.Name = "lblStatusCaption";
+            this.lblStatusCaption.Size = new System.Drawing.Size(43, 14);
+            this.lblStatusCaption.TabIndex = 1;
+            this.lblStatusCaption.Text = "状态：";
             // 
             // label24
             // 
@@ -551,7 +551,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
         private System.Windows.Forms.Label lblPrinterName;
         private System.Windows.Forms.Label label21;
         private System.Windows.Forms.Label label22;
-        private System.Windows.Forms.Label lblsss;
+        private System.Windows.Forms.Label lblStatusCaption;
         private System.Windows.Forms.Label label24;
         private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.GroupBox groupBox1;

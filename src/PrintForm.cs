@@ -60,7 +60,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 this.printPreviewControl1.FrameEnvelope = value;
             }
         }
-        private void button1_Click(object sender, EventArgs e)
+        private void btnSet_Click(object sender, EventArgs e)
         {
             PrintSetupForm SetupForm = new PrintSetupForm();
             SetupForm.Page = m_Page;
