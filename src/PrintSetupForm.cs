@@ -215,8 +215,8 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 if (_currentPrintDocument == null)
                 {
                     _currentPrintDocument = new PrintDocument();
-                    _currentPrintDocument.DefaultPageSettings = CommonPrintSetting.CurrentPrintDocument.DefaultPageSettings;
-                    _currentPrintDocument.PrinterSettings = CommonPrintSetting.CurrentPrintDocument.PrinterSettings;
+                    _currentPrintDocument.DefaultPageSettings = (PageSettings)CommonPrintSetting.CurrentPrintDocument.DefaultPageSettings.Clone();
+                    _currentPrintDocument.PrinterSettings = (PrinterSettings)CommonPrintSetting.CurrentPrintDocument.PrinterSettings.Clone();
                 }
                 return _currentPrintDocument;
             }
@@ -399,7 +399,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             double pHeight = unitConvert.ConvertUnits(pageHeight, m_Page.Units, esriUnits.esriInches);
 
             if ((Math.Abs(width - pWidth) < 0.5 && Math.Abs(height - pHeight) < 0.5) ||
-                         Math.Abs(width - pWidth) < 0.5 && Math.Abs(height - pHeight) < 0.5)
+                         Math.Abs(width - pHeight) < 0.5 && Math.Abs(height - pWidth) < 0.5)
             {
                 chkPrinterSetting.Checked = true;
 
