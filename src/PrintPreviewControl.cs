@@ -22,6 +22,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
         private double m_TunedPaperHeight;
         private double m_TunedPageWidth;
         private double m_TunedPageHeight;
+        private double m_TunedRatio;
         private int m_WholePaperWidth;
         private int m_WholePaperHeight;
         private int m_PerPaperWidth;
@@ -181,8 +182,8 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 }
  
 
-                g.FillRectangle(new SolidBrush(Color.White), new Rectangle(2, m_PaperPageLDPoint.Y - (int)tunedPaperHeight, (int)tunedPaperWidth, (int)tunedPaperHeight));
-                g.FillRectangle(new SolidBrush(Color.White), new Rectangle(2, m_PaperPageLDPoint.Y - (int)tunedPageHeight, (int)tunedPageWidth, (int)tunedPageHeight));
+                g.FillRectangle(Brushes.White, new Rectangle(2, m_PaperPageLDPoint.Y - (int)tunedPaperHeight, (int)tunedPaperWidth, (int)tunedPaperHeight));
+                g.FillRectangle(Brushes.White, new Rectangle(2, m_PaperPageLDPoint.Y - (int)tunedPageHeight, (int)tunedPageWidth, (int)tunedPageHeight));
 
                 if (m_DrawImage != null && m_FrameEnvelope != null)
                 {
@@ -190,8 +191,8 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                         g.DrawImage(m_DrawImage, new Rectangle(drawPoint.X, drawPoint.Y, (int)(tunedFrameEnvelopeWidth / 4d), (int)(tunedFrameEnvelopeHeight / 4d)));
                 }                
 
-                g.DrawRectangle(new Pen(new SolidBrush(Color.Red)), new Rectangle(2, m_PaperPageLDPoint.Y - (int)tunedPaperHeight, (int)tunedPaperWidth, (int)tunedPaperHeight));
-                g.DrawRectangle(new Pen(new SolidBrush(Color.Black)), new Rectangle(2, m_PaperPageLDPoint.Y - (int)tunedPageHeight, (int)tunedPageWidth, (int)tunedPageHeight));
+                g.DrawRectangle(Pens.Red, new Rectangle(2, m_PaperPageLDPoint.Y - (int)tunedPaperHeight, (int)tunedPaperWidth, (int)tunedPaperHeight));
+                g.DrawRectangle(Pens.Black, new Rectangle(2, m_PaperPageLDPoint.Y - (int)tunedPageHeight, (int)tunedPageWidth, (int)tunedPageHeight));
 
                 if (m_ShowPrintEdge)
                 {
@@ -199,6 +200,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                     Pen edgePen = new Pen(Color.DarkGray);
                     edgePen.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot;
                     g.DrawRectangle(edgePen, edgeRect);
+                    edgePen.Dispose();
                 }
 
                 m_HasTuned = false;
@@ -217,23 +219,24 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 m_PaperPageLDPoint = new Point(2, this.Height - 2);
                 Point drawPoint = new Point(m_PaperPageLDPoint.X + (int)(m_RatioFrameEnvelope.XMin / 4d), m_PaperPageLDPoint.Y - (int)(m_RatioFrameEnvelope.YMin / 4d) - (int)(m_RatioFrameEnvelope.Height / 4d));
 
-                g.FillRectangle(new SolidBrush(Color.White), new Rectangle(2, m_PaperPageLDPoint.Y - m_WholePaperHeight, m_WholePaperWidth, m_WholePaperHeight));
-                g.FillRectangle(new SolidBrush(Color.FromArgb(50,255,255,255)), new Rectangle(2, m_PaperPageLDPoint.Y - m_RatioPageHeight, m_RatioPageWidth, m_RatioPageHeight));
+                g.FillRectangle(Brushes.White, new Rectangle(2, m_PaperPageLDPoint.Y - m_WholePaperHeight, m_WholePaperWidth, m_WholePaperHeight));
+                using (SolidBrush pageBrush = new SolidBrush(Color.FromArgb(50,255,255,255)))
+                    g.FillRectangle(pageBrush, new Rectangle(2, m_PaperPageLDPoint.Y - m_RatioPageHeight, m_RatioPageWidth, m_RatioPageHeight));
 
                 g.DrawImage(m_DrawImage, new Rectangle(drawPoint.X, drawPoint.Y, (int)(m_RatioFrameEnvelope.Width / 4d), (int)(m_RatioFrameEnvelope.Height / 4d)));
-                g.DrawRectangle(new Pen(new SolidBrush(Color.Red)), new Rectangle(2, m_PaperPageLDPoint.Y - m_WholePaperHeight, m_WholePaperWidth, m_WholePaperHeight));
+                g.DrawRectangle(Pens.Red, new Rectangle(2, m_PaperPageLDPoint.Y - m_WholePaperHeight, m_WholePaperWidth, m_WholePaperHeight));
 
 
                 for (int i = 1; i < horizontalPaperCount; i++)
                 {
-                    g.DrawLine(new Pen(new SolidBrush(Color.Red)), new Point(2 + i * m_PerPaperWidth, this.Height - 2), new Point(2 + i * m_PerPaperWidth, m_PaperPageLDPoint.Y - m_WholePaperHeight));
+                    g.DrawLine(Pens.Red, new Point(2 + i * m_PerPaperWidth, this.Height - 2), new Point(2 + i * m_PerPaperWidth, m_PaperPageLDPoint.Y - m_WholePaperHeight));
                 }
                 for (int i = 1; i < verticalPaperCount; i++)
                 {
-                    g.DrawLine(new Pen(new SolidBrush(Color.Red)), new Point(2, this.Height - 2 - i * m_PerPaperHeight), new Point(2 + m_WholePaperWidth, this.Height - 2 - i * m_PerPaperHeight));
+                    g.DrawLine(Pens.Red, new Point(2, this.Height - 2 - i * m_PerPaperHeight), new Point(2 + m_WholePaperWidth, this.Height - 2 - i * m_PerPaperHeight));
                 }
 
-                g.DrawRectangle(new Pen(new SolidBrush(Color.Black)), new Rectangle(2, m_PaperPageLDPoint.Y - m_RatioPageHeight, m_RatioPageWidth, m_RatioPageHeight));
+                g.DrawRectangle(Pens.Black, new Rectangle(2, m_PaperPageLDPoint.Y - m_RatioPageHeight, m_RatioPageWidth, m_RatioPageHeight));
             }
         }
 
@@ -263,6 +266,11 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
 
         private void TuneSizeByRatio(double ratio)
         {
+            if (m_HasTuned && ratio >= m_TunedRatio)
+            {
+                return;
+            }
+            m_TunedRatio = ratio;
             m_TunedPaperWidth = (int)(m_PaperWidth * ratio);
             m_TunedPaperHeight = (int)(m_PaperHeight * ratio);
             m_TunedPageWidth = (int)(m_PageWidth * ratio);
