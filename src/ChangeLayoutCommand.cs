@@ -128,6 +128,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                     }
                 }
             }
+            frmTemp.Dispose();
         }
         /// <summary>
         /// AlvonoCommand 的重载成员 。 

@@ -127,6 +127,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             printForm.Page = m_PageLayoutControl.Page;
             PrintDocument printDoc=CommonPrintSetting.CurrentPrintDocument;
             printForm.ShowDialog();
+            printForm.Dispose();
             CommonPrintSetting.CurrentPrintDocument = null;
         }
 

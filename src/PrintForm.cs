@@ -228,6 +228,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 FromPaper.Text = "1";
                 ToPaper.Text = m_PapersCount.ToString();
             }
+            SetupForm.Dispose();
         }
      
         private void PrintForm_Load(object sender, EventArgs e)

@@ -153,6 +153,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
             CommonPrintSetting.CurrentPrinter = m_PageLayoutControl.Printer;
             pDialog.Document = CommonPrintSetting.CurrentPrintDocument;
             pDialog.ShowDialog();
+            pDialog.Dispose();
         }
 
         private void dlgPrintPreview_FormClosed(object sender, FormClosedEventArgs e)

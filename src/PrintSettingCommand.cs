@@ -341,6 +341,7 @@ namespace Alvono.CommonPlugCenter.LayoutDisplayPluginLib
                 m_PageLayoutControl.ZoomToWholePage();
                 m_PageLayoutControl.ActiveView.Refresh();
             }
+            printSetupForm.Dispose();
         }
 		#endregion
         #region Properties
